@@ -1,0 +1,17 @@
+using UnityEngine;
+
+public class EffectDestory : MonoBehaviour {
+	
+	// Use this for initialization
+	void Start () {
+	
+	           // The effect removes itself one second after it starts.
+	           Destroy(this.gameObject,1);
+		
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		
+	}
+}

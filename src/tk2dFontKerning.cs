@@ -1,0 +1,10 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class tk2dFontKerning
+{
+    public int c0;
+    public int c1;
+    public float amount;
+}
