@@ -36,7 +36,8 @@ public static class MyRandom
     public static long Next()
     {
          // Middle-square: square the seed and keep the digits left after dropping len = length/3
-         // from each end. For example, 1234 squares to 1522756, len is 2, and the result is 227.
+         // from each end; they are the result and the next seed. For example, 1234 squares to 1522756,
+         // len is 2, and the result is 227.
          long x =seed;
          x *= x;
          string tmp = x.ToString();
@@ -46,7 +47,7 @@ public static class MyRandom
          {
              str += tmp[i];
          }
-         x = Int64.Parse(str);
+         seed = x = Int64.Parse(str);
          return x;
     }
     /// <summary>
@@ -71,7 +72,7 @@ public static class MyRandom
             {
                 str += tmp[i];
             }
-            x = Int64.Parse(str);
+            seed = x = Int64.Parse(str);
             return x % Value;
         }
     }
@@ -97,7 +98,7 @@ public static class MyRandom
             {
                 str += tmp[i];
             }
-            x = Int64.Parse(str);
+            seed = x = Int64.Parse(str);
             // The result lies in [minValue, maxValue). For example, 227 with (10, 20) gives 17.
             // Equal bounds divide by zero.
             return x % (maxValue - minValue) + minValue;
