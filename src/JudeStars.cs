@@ -320,9 +320,9 @@ public class JudeStars : MonoBehaviour {
 		NowLevel++;
 		
 		//如果不够第六关。又达到了解封条件。
-		if(NowLevel < 6 && i >= DataManage.smalllevelcount - 4 && !buy[NowLevel]){
-			// After the increment, only a next chapter of 5 or lower qualifies, and only if buy at
-			// that chapter number is false.
+		if(NowLevel < 6 && i >= DataManage.smalllevelcount - 4 && !buy[NowLevel - 2]){
+			// After the increment, only a next chapter of 5 or lower qualifies, and only if it is not
+			// bought; chapter c's purchase flag is at index c-2.
 			return true;
 		}
 			

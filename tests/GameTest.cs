@@ -25,4 +25,35 @@ public abstract class GameTest
 	}
 
 	protected static bool Shown(string name) { return Find(name) != null; }
+
+	// Comes to a level from the title as a player does, with the save data, the score, the shop and
+	// the background music kept; the level's own objects are then built by the test.
+	protected static void Enter(string level)
+	{
+		TitleScene.Build();
+		Host.Step();
+		Host.Click(Find("Play_Btn"));
+		Application.LoadLevel(level);
+		Host.Step();
+		Camera();
+	}
+
+	// Leaves the level just loaded, which gets its camera for the frame, for another level.
+	protected static void Load(string level)
+	{
+		Camera();
+		Application.LoadLevel(level);
+		Host.Step();
+		Camera();
+	}
+
+	protected static GameObject Camera(float size = 320)
+	{
+		var camera = new GameObject("Main Camera") { tag = "MainCamera" };
+		Host.Add<Camera>(camera, c => c.orthographicSize = size);
+		Host.Add<MyAnchorCamera>(camera);
+		return camera;
+	}
+
+	protected static GameObject Tagged(string name, string tag) { return new GameObject(name) { tag = tag }; }
 }

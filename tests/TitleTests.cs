@@ -127,9 +127,7 @@ public class TitleTests : GameTest
 		// corner of 960 x 640 is (-480, 320); on the next level's camera of size 160, (-240, 160).
 		Assert.Equal(new Vector3(-480, 320, 0), Find("Score").transform.position);
 		Click("Play_Btn");
-		var camera = new GameObject("Main Camera") { tag = "MainCamera" };
-		Host.Add<Camera>(camera, c => c.orthographicSize = 160);
-		Host.Add<MyAnchorCamera>(camera);
+		Camera(160);
 		Host.Step(0.02f, 2);
 		Assert.Equal(new Vector3(-240, 160, 0), Find("Score").transform.position);
 	}
