@@ -39,12 +39,12 @@ namespace UnityEngine
 			GameObject source = World.Owner(original);
 			var map = new Dictionary<Object, Object>();
 			GameObject copy = World.Copy(source, map);
-			copy.name = source.name + "(Clone)";
-			copy.transform.position = position;
-			copy.transform.rotation = rotation;
 			foreach (var pair in map)
 				if (pair.Value is Component)
 					World.CopyFields((Component)pair.Key, (Component)pair.Value, map);
+			copy.name = source.name + "(Clone)";
+			copy.transform.position = position;
+			copy.transform.rotation = rotation;
 			foreach (Transform t in copy.transform.Tree())
 				t.gameObject.born = true;
 			World.Refresh(copy);
