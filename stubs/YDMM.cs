@@ -8,13 +8,11 @@ public class YDMM : MonoBehaviour
 
 	public string myResult;
 
-	// The pay code and count of the last request.
-	public string payCode { get; private set; }
+	// The count of the last request.
 	public int count { get; private set; }
 
 	public void Billing(string payCode, int count)
 	{
-		this.payCode = payCode;
 		this.count = count;
 		myResult = Unpaid;
 	}
