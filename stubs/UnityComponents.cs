@@ -10,11 +10,11 @@ namespace UnityEngine
 	public class Rigidbody : Component
 	{
 		public bool useGravity = true;
-		public float drag, angularDrag;
+		public float drag, angularDrag, mass = 1;
 		public Vector3 velocity { get; set; }
 
-		// An impulse changes the velocity by force / mass; the mass is 1.
-		public void AddForce(Vector3 force, ForceMode mode) { velocity += force; }
+		// An impulse changes the velocity by force / mass.
+		public void AddForce(Vector3 force, ForceMode mode) { velocity += force / mass; }
 	}
 
 	public class Collider : Component { }
