@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -25,6 +26,8 @@ public abstract class GameTest
 	}
 
 	protected static bool Shown(string name) { return Find(name) != null; }
+
+	protected static int Count(string name) { return GameObject.FindGameObjectsWithTag("Untagged").Count(g => g.name == name); }
 
 	// Comes to a level from the title as a player does, with the save data, the score, the shop and
 	// the background music kept; the level's own objects are then built by the test.

@@ -5,8 +5,6 @@ using Xunit;
 // Jobs 15 and 16: a stage's scenery and its tutorials.
 public class SceneryTests : StageTest
 {
-	static bool Shown(string name) { return Find(name) != null; }
-
 	static GameObject With<T>(string name, float x, float y) where T : MonoBehaviour, new()
 	{
 		var g = new GameObject(name);
@@ -78,8 +76,6 @@ public class SceneryTests : StageTest
 		Assert.True(Shown("DirtyWater(Clone)"));
 	}
 
-	static bool Played(string clip) { return Find("MusicManager").GetComponent<AudioSource>().oneShots.Exists(c => c.name == clip); }
-
 	[Theory]
 	[InlineData(PictureCutting.CutModey.RositionY_0, 0, 0.5f)]
 	[InlineData(PictureCutting.CutModey.RositionY_180, 0.5f, 0)]
@@ -120,8 +116,6 @@ public class SceneryTests : StageTest
 		});
 		Host.Step();
 	}
-
-	static int Count(string name) { return GameObject.FindGameObjectsWithTag("Untagged").Count(g => g.name == name); }
 
 	[Fact]
 	public void TheFirstVisitsHintRepeatsUntilATapAndItsEventsPlayTheShadows()

@@ -20,6 +20,8 @@ public abstract class StageTest : GameTest
 		Host.Step(0.5f, 4);
 	}
 
+	protected static bool Played(string clip) { return Find("MusicManager").GetComponent<AudioSource>().oneShots.Exists(c => c.name == clip); }
+
 	protected static int[] Stars(int chapter) { return PlayerPrefsX.GetIntArray("RecordStar_Level" + chapter); }
 	protected static bool[] Locks(int chapter) { return PlayerPrefsX.GetBoolArray("RecordLock_Level" + chapter); }
 }

@@ -12,8 +12,6 @@ public class StageTests : StageTest
 		Host.Step();
 		return Find(counter).GetComponent<exSpriteFont>().text;
 	}
-	static bool Played(string name, string clip) { return Find(name).GetComponent<AudioSource>().oneShots.Any(c => c.name == clip); }
-	static bool Shown(string name) { return Find(name) != null; }
 
 	// Screen point for a world point through the stage's camera: 960 x 640 pixels, one a unit.
 	static Vector3 Screen(float x, float y) { return new Vector3(480 + x, 320 + y, 0); }
@@ -49,7 +47,7 @@ public class StageTests : StageTest
 		Assert.True(Find("baozi").GetComponent<exSpriteAnimation>().IsPlaying("SmileExpression"));
 		Assert.True(Shown("mantoudie_youxiao(Clone)") && Shown("movestareffect(Clone)") && Shown("movestareffect2(Clone)"));
 		Assert.False(Shown("mantou1"));
-		Assert.True(Played("MusicManager", "youxiaodie"));
+		Assert.True(Played("youxiaodie"));
 
 		Hit("mantou2", "knife");
 		Host.Step();
@@ -60,7 +58,7 @@ public class StageTests : StageTest
 		Hit("mantou3", "wall1");
 		Host.Step();
 		Assert.True(Shown("GameOverSuccessWindow(Clone)"));
-		Assert.True(Played("MusicManager", "win"));
+		Assert.True(Played("win"));
 		Assert.False(music.isPlaying || Find("MusicManager").transform.GetChild(0).GetComponent<AudioSource>().isPlaying);
 		Host.Step(1, 5);
 		Assert.True(music.isPlaying);
@@ -177,13 +175,13 @@ public class StageTests : StageTest
 		Assert.Equal(1, bowl.clipId);
 		Hit("bowl", "baozi");
 		Assert.Equal(2, bowl.clipId);
-		Assert.True(Played("MusicManager", "bowlsuibefore"));
+		Assert.True(Played("bowlsuibefore"));
 		Host.Step();
 		Assert.True(Shown("bowl"));
 		Hit("bowl", "baozi");
 		Host.Step();
 		Assert.False(Shown("bowl"));
-		Assert.True(Played("MusicManager", "bowlsui"));
+		Assert.True(Played("bowlsui"));
 	}
 
 	[Fact]
