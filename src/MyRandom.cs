@@ -100,8 +100,8 @@ public static class MyRandom
             }
             seed = x = Int64.Parse(str);
             // The result lies in [minValue, maxValue). For example, 227 with (10, 20) gives 17.
-            // Equal bounds divide by zero.
-            return x % (maxValue - minValue) + minValue;
+            // Equal bounds give minValue.
+            return maxValue == minValue ? minValue : x % (maxValue - minValue) + minValue;
         }
     }
     public static void NextBytes(byte[] buffer)
@@ -144,7 +144,7 @@ public static class MyRandom
             {
                 s += str[i];
             }
-            double x = Double.Parse(s);
+            double x = Double.Parse(s, System.Globalization.CultureInfo.InvariantCulture);
             return x;
         }
     }

@@ -20,6 +20,12 @@ public class LibraryTests : GameTest
 		MyRandom.RandSeed(1234);
 		Assert.Equal(27, MyRandom.Next(100));
 		Assert.Equal(12, MyRandom.Next(10, 20));
+
+		var culture = System.Globalization.CultureInfo.CurrentCulture;
+		System.Globalization.CultureInfo.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+		MyRandom.RandSeed(1234);
+		try { Assert.Equal(0.152, MyRandom.NextDouble()); }
+		finally { System.Globalization.CultureInfo.CurrentCulture = culture; }
 	}
 
 	[Fact]
