@@ -310,9 +310,10 @@ public class JudeStars : MonoBehaviour {
 		//检查是否达到全部开启条件
 		int i = 0;
 		// i stops at the first locked stage, so reaching smalllevelcount-4 means every ordinary
-		// stage of this chapter is unlocked.
+		// stage of this chapter is unlocked. Finishing stage i opens entry i, which RecordLock
+		// saves only after this check, so that entry counts as open.
 		for(; i < DataManage.smalllevelcount - 4; ++ i){
-			if(!isLocks[i])
+			if(!isLocks[i] && Application.loadedLevelName != "Level" + NowLevel + "_" + i)
 				break;
 		}
 	

@@ -10,8 +10,8 @@ public class LanguageBtn : MonoBehaviour {
 		string tmp = PlayerPrefs.GetString("LanguageName");
 		UISlicedSprite LanBtnBK = LanBtn.gameObject.GetComponent<UISlicedSprite>();
 		
-		// Any saved value other than "English", including none, shows the "China" sprite.
-		if(tmp == "English")
+		// Any saved value other than "Chinese", including none, shows the "English" sprite, as MyLanguage does.
+		if(tmp != "Chinese")
 			LanBtnBK.spriteName = "English";	
 		else
 			LanBtnBK.spriteName = "China";

@@ -63,7 +63,7 @@ public class PlayBaoZiAnim : MonoBehaviour {
 		if(isStop)
 		{
 			shanguangeffect.SetActive(true);
-			yuntime += Time.fixedDeltaTime;
+			yuntime += Time.deltaTime;
 			if(yuntime > 0.3f)
 			{
 				this.rigidbody.drag = 1f;
@@ -156,7 +156,7 @@ public class PlayBaoZiAnim : MonoBehaviour {
 						anim.Stop();		
 					}
 					
-					if(isStay)
+					if(!IsInvoking("DelyPlay"))
 						InvokeRepeating("DelyPlay" , 4 ,0);
 				}
 			}

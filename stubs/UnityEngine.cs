@@ -146,6 +146,8 @@ namespace UnityEngine
 
 		public void CancelInvoke(string methodName) { World.timers.RemoveAll(t => t.owner == this && t.method == methodName); }
 
+		public bool IsInvoking(string methodName) { return World.timers.Exists(t => t.owner == this && t.method == methodName); }
+
 		public void StartCoroutine(IEnumerator routine) { World.Resume(this, routine); }
 
 		public static void print(object message) { Debug.Log(message); }
