@@ -22,7 +22,7 @@ public class Back_Btn : MonoBehaviour {
 	
 	private void OnClick()
 	{
-		GameObject o1 = (GameObject)Instantiate(loading,loading.transform.position,loading.transform.rotation);
+		Instantiate(loading,loading.transform.position,loading.transform.rotation);
 		
 		
 		loadedLevelName=Application.loadedLevelName;

@@ -146,7 +146,6 @@ public class BugWallPoint : MonoBehaviour {
 	private void ClearScore()
 	{
 		int x = MyScore.transform.GetChildCount();
-		int length = x;
 		
 		// Destroys children from the last index down so the indices still to visit stay valid.
 		for(; x > 0;x--)

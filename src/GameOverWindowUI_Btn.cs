@@ -36,7 +36,7 @@ public class GameOverWindowUI_Btn : MonoBehaviour {
 		
 		if(name=="Menu_Btn")
 		{
-			GameObject o1 = (GameObject)Instantiate(loading,loading.transform.position,loading.transform.rotation);
+			Instantiate(loading,loading.transform.position,loading.transform.rotation);
 			
 			// Level scenes are named "Level{big}_{small}" and map back to "LevelPlay_{big}".
 			for(int i = 1 ; i <= DataManage.biglevelcount ; i++)
@@ -105,7 +105,7 @@ public class GameOverWindowUI_Btn : MonoBehaviour {
 							Application.LoadLevelAsync("Level" + i + "_" + (j + 1) );
 						}else{
 							Debug.Log("To level_13 Stars is not enough");
-							GameObject o = (GameObject)Instantiate(needstarsopennextlevel_30,needstarsopennextlevel_30.transform.position,needstarsopennextlevel_30.transform.rotation);
+							Instantiate(needstarsopennextlevel_30,needstarsopennextlevel_30.transform.position,needstarsopennextlevel_30.transform.rotation);
 						}
 						break;//缩减代码
 						
@@ -115,7 +115,7 @@ public class GameOverWindowUI_Btn : MonoBehaviour {
 							Application.LoadLevelAsync("Level" + i + "_" + (j + 1) );
 						}else{
 							Debug.Log("To level_14 Stars is not enough");
-							GameObject o = (GameObject)Instantiate(needstarsopennextlevel_35,needstarsopennextlevel_35.transform.position,needstarsopennextlevel_35.transform.rotation);
+							Instantiate(needstarsopennextlevel_35,needstarsopennextlevel_35.transform.position,needstarsopennextlevel_35.transform.rotation);
 						}
 						break;//缩减代码
 						
@@ -125,7 +125,7 @@ public class GameOverWindowUI_Btn : MonoBehaviour {
 							Application.LoadLevelAsync("Level" + i + "_" + (j + 1) );
 						}else{
 							Debug.Log("To level_15 Stars is not enough");
-							GameObject o = (GameObject)Instantiate(needstarsopennextlevel_40,needstarsopennextlevel_40.transform.position,needstarsopennextlevel_40.transform.rotation);
+							Instantiate(needstarsopennextlevel_40,needstarsopennextlevel_40.transform.position,needstarsopennextlevel_40.transform.rotation);
 						}
 						break;//缩减代码
 						
@@ -134,7 +134,7 @@ public class GameOverWindowUI_Btn : MonoBehaviour {
 						if(locks[15]){
 							Application.LoadLevelAsync("Level" + i + "_" + (j + 1) );
 						}else{
-							GameObject o = (GameObject)Instantiate(paymoneywindow_level16,paymoneywindow_level16.transform.position,paymoneywindow_level16.transform.rotation);
+							Instantiate(paymoneywindow_level16,paymoneywindow_level16.transform.position,paymoneywindow_level16.transform.rotation);
 							Debug.Log("Not pay money buy this level!");
 						}
 						break;//缩减代码
@@ -142,7 +142,7 @@ public class GameOverWindowUI_Btn : MonoBehaviour {
 					}else if(j == DataManage.smalllevelcount){
 						// Sets Back_Btn.loadedLevelName so level select reopens on this big
 						// level's play scene.
-						GameObject o1 = (GameObject)Instantiate(loading,loading.transform.position,loading.transform.rotation);
+						Instantiate(loading,loading.transform.position,loading.transform.rotation);
 						
 						Back_Btn.loadedLevelName = "LevelPlay_"+i;
 						Application.LoadLevelAsync("Level_Select");

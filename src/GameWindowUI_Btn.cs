@@ -100,7 +100,7 @@ public class GameWindowUI_Btn : MonoBehaviour {
 		}
 		else if(name=="Menu_btn")
 		{
-			GameObject o1 = (GameObject)Instantiate(loading,loading.transform.position,loading.transform.rotation);
+			Instantiate(loading,loading.transform.position,loading.transform.rotation);
 			
 			for(int i = 1 ; i <= DataManage.biglevelcount ; i++)
 			{

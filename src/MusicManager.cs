@@ -52,7 +52,7 @@ public class MusicManager : MonoBehaviour {
 		this.EventManager = GameObject.Find("EventManager").GetComponent<EventManager>();
 		// The background music is found by its clone name, so it must come from an instantiated
 		// prefab. If none exists, musicBK stays null and the music methods do nothing.
-		music = (GameObject)GameObject.Find ("musicBK(Clone)");
+		music = GameObject.Find ("musicBK(Clone)");
 		if (music) {
 			 musicBK = music.GetComponent<AudioSource>();
 		}
