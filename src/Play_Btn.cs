@@ -52,8 +52,8 @@ public class Play_Btn : MonoBehaviour {
             GameObject shop = GameObject.Find("Shop");
             // Score and Shop are kept alive across the scene change, because the level-select and
             // purchase scripts find them by name.
-            Application.DontDestroyOnLoad(scoreObj);
-            Application.DontDestroyOnLoad(shop);
+            DontDestroyOnLoad(scoreObj);
+            DontDestroyOnLoad(shop);
             Application.LoadLevelAsync("Level_Select");
         }
         else if (currentClick == "Setting_Btn")

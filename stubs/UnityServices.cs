@@ -40,8 +40,6 @@ namespace UnityEngine
 			Console.WriteLine("OpenURL " + url);
 			openedURL = url;
 		}
-
-		public static void DontDestroyOnLoad(Object target) { Object.DontDestroyOnLoad(target); }
 	}
 
 	public static class Input
