@@ -214,8 +214,8 @@ public class SelectBigLevel : MonoBehaviour {
 
         for (int i = 0; i < DataManage.biglevelcount; i++)
         {
-            float offsetY = 0;
-            float randX = 0;
+            float offsetX = 0;
+            float advanceX = 0;
             // The total is drawn digit by digit from the ten digit prefabs; 27, for example,
             // becomes the prefabs for 2 and 7.
             char[] digit = totalstar[i].ToString().ToCharArray();
@@ -227,16 +227,16 @@ public class SelectBigLevel : MonoBehaviour {
                 // start at the left anchor and extend rightward by each digit's scaled width.
                 if (digit.Length < 2)
                 {
-                    offsetY = TextPos[i*2].transform.position.x + (TextPos[i * 2+1].transform.position.x - TextPos[i * 2].transform.position.x - scoreWidth) / 2;
+                    offsetX = TextPos[i*2].transform.position.x + (TextPos[i * 2+1].transform.position.x - TextPos[i * 2].transform.position.x - scoreWidth) / 2;
                 }
                 else
                 {
-                    offsetY = TextPos[i * 2].transform.position.x;
+                    offsetX = TextPos[i * 2].transform.position.x;
                 }
                 
-                clone = Instantiate(scores[score], new Vector3(offsetY + randX, TextPos[i*2].transform.position.y, TextPos[i*2].transform.position.z), transform.rotation) as GameObject;
+                clone = Instantiate(scores[score], new Vector3(offsetX + advanceX, TextPos[i*2].transform.position.y, TextPos[i*2].transform.position.z), transform.rotation) as GameObject;
                 clone.transform.parent = TextPos[i*2].transform.parent;
-                randX += scoreWidth;
+                advanceX += scoreWidth;
 
             }
 

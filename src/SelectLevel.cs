@@ -13,16 +13,16 @@ public class SelectLevel : MonoBehaviour
         {
             if (loadedLevelName == ("LevelPlay_" + i))
             {
-                int num3 = DataManage.smalllevelcount;
+                int stageCount = DataManage.smalllevelcount;
 				if (i == 1)
 				{
-					num3 = 20;
+					stageCount = 20;
 				}
 				else if (i == 6)
 				{
-					num3 = 17;
+					stageCount = 17;
 				}
-                for (int j = 1; j <= num3; j++)
+                for (int j = 1; j <= stageCount; j++)
                 {
 					if (name == ("Level_" + j))
 					{
@@ -34,7 +34,7 @@ public class SelectLevel : MonoBehaviour
                 break;
             }
         }
-        base.transform.localScale += new Vector3(0.1f, 0.1f, 0.1f);
+        transform.localScale += new Vector3(0.1f, 0.1f, 0.1f);
     }
 
     private void Start()
